@@ -154,7 +154,7 @@ public class GameTests
 		Assert.Equal("2", PlayerPrefs.GetString("level"));
 		Play("lv12", "hit car finish", "click 600 200", "frame");
 		Assert.Equal("13", PlayerPrefs.GetString("level"));
-		Play("lv5", "hit car finish", "click 600 200", "frame");
+		Play("lv1", "hit car finish", "click 600 200", "frame");
 		Assert.Equal("13", PlayerPrefs.GetString("level"));
 		Assert.Equal("level_select", Play("lv36", "hit car finish", "click 600 200", "frame").scene);
 		Play("lv4", "hit car finish", "click 250 200", "frame");

@@ -292,7 +292,7 @@ public class carcontrol_v2 : MonoBehaviour {
 			
 				{
 				int son;
-				if(active_level == 1)
+				if(PlayerPrefs.GetString("level") == string.Empty)
 				PlayerPrefs.SetString("level", string.Concat((active_level+1), ""));
 				else
 				{
