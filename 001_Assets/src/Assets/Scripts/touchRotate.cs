@@ -1,12 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using Rect = UnityEngine.Rect;
-using GUIText = UnityEngine.GUIText;
-using Vector3 = UnityEngine.Vector3;
-using Texture2D = UnityEngine.Texture2D;
-using PlayerPrefs = UnityEngine.PlayerPrefs;
-using GUIUtility = UnityEngine.GUIUtility;
 
 [Serializable]
 public class touchRotate : MonoBehaviour
@@ -49,9 +42,9 @@ public class touchRotate : MonoBehaviour
 		
 		d_rect = new Rect(0f, Screen.height - 250f, 250f, 250f);
 		
-		string text = PlayerPrefs.GetString("control");
+		string control = PlayerPrefs.GetString("control");
 		
-		if (text == "touch") control_type = false; else if(text == "gyro") control_type = true;
+		if (control == "touch") control_type = false; else if(control == "gyro") control_type = true;
 	}
 	
 	public virtual void Update()
@@ -61,18 +54,7 @@ public class touchRotate : MonoBehaviour
 	
 	public virtual bool isOk(Touch drags)
 	{
-		int result;
-		
-		if(!(drags.position.x <= 0) && !(drags.position.x >= 250) && !(drags.position.y <= 0) && !(drags.position.y >= 250))
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;	
-		}
-		
-		return result != 0;
+		return !(drags.position.x <= 0) && !(drags.position.x >= 250) && !(drags.position.y <= 0) && !(drags.position.y >= 250);
 	}
 	
 	public virtual void OnGUI()
@@ -214,7 +196,7 @@ public class touchRotate : MonoBehaviour
 	{
 		copAngle = Input.acceleration.x * g_steering;
 		
-		dbg1.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("angleG : ", copAngle.ToString()), "-- acceleration = "), Input.acceleration.x.ToString());
+		dbg1.text = "angleG : " + copAngle + "-- acceleration = " + Input.acceleration.x;
 	}
 	
 	public virtual void Main()
