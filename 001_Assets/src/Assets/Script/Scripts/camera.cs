@@ -11,17 +11,12 @@ public class camera : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-		float asix = target.position.z;
-		float asiy = target.position.x;
-		float sonz = asix-zdiff;
-		
 		Vector3 temp = transform.position;
-		temp.z = sonz;
+		temp.z = target.position.z-zdiff;
 		transform.position = temp;
 		
-		float sony = asiy-ydiff;
 		temp = transform.position;
-		temp.x = sony;
+		temp.x = target.position.x-ydiff;
 		transform.position = temp;
 	}
 	

@@ -18,33 +18,27 @@ public class camselect : MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	public new void Update () {
-		float asix = targetx.position.z;
-		
-		
+	public void Update () {
 		Vector3 temp = transform.position;
-		temp.z = asix;
+		temp.z = targetx.position.z;
 		transform.position = temp;
 		
-		float asiy = targetx.position.x;
 		temp = transform.position;
-		temp.x = asiy;
+		temp.x = targetx.position.x;
 		transform.position = temp;
 		
 		transform.rotation = targetx.rotation;
 
-		int asiz = 0;	
 		Quaternion quacam = transform.rotation;
-		quacam.z =asiz;
+		quacam.z = 0;
     	transform.rotation = quacam;
 		
-		int ax = 0;
 		Quaternion Qx = transform.rotation;
-		Qx.x = ax;
+		Qx.x = 0;
 		transform.rotation = Qx;
 	}
 	
-	public new void OnGUI(){
+	public void OnGUI(){
 	   if(GUI.Button(rect1, "C-1"))
             this.CamSelect(1);
         rect1.x += 60;
