@@ -32,7 +32,7 @@ public class carcontrol_v2 : MonoBehaviour {
 	public int active_level;
 	
 	
-	private float volumeFX;
+	private float motorPitch;
 	public AudioClip motorSound;
 	public AudioClip crashSound;
 	public AudioSource crashSource;
@@ -46,18 +46,14 @@ public class carcontrol_v2 : MonoBehaviour {
 	
 	// Use this for initialization
 	public void Start () {
-		ulong i = 0;
-		int daa = 0;
 		Vector3 com = rigidbody.centerOfMass;
-		com.y = daa;
+		com.y = 0;
 		rigidbody.centerOfMass = com;
-		daa = 0;
 		com = rigidbody.centerOfMass;
-		com.x = daa;
+		com.x = 0;
 		rigidbody.centerOfMass = com;
-		daa = 0;
 		com = rigidbody.centerOfMass;
-		com.z = daa;
+		com.z = 0;
 		rigidbody.centerOfMass = com;
 		
 		
@@ -82,16 +78,16 @@ public class carcontrol_v2 : MonoBehaviour {
 		replay2_btn_rect.y = 10;
 		
 		audio.volume = 1.0f;
-		audio.pitch = volumeFX;
+		audio.pitch = motorPitch;
 		audio.loop = true;
 		audio.clip = motorSound;
-		audio.Play(i);
+		audio.Play(0);
 	}
 
 	
 	public void Update () {
 		
-		 audio.pitch = volumeFX;
+		 audio.pitch = motorPitch;
 		
 		if(Input.GetKeyDown(KeyCode.Escape))
         	Application.LoadLevel("level_select");
@@ -144,7 +140,7 @@ public class carcontrol_v2 : MonoBehaviour {
 		}
 
 		if(cSpeed/15 < 2.0f)
-			volumeFX = cSpeed/15;
+			motorPitch = cSpeed/15;
 
 	}
 	
@@ -254,9 +250,7 @@ public class carcontrol_v2 : MonoBehaviour {
 		{
 		if(GUI.Button(replay2_btn_rect, replay_btn))
 		{
-			string temp = "lv";
-			temp = string.Concat(temp, active_level.ToString());
-			Application.LoadLevel(temp);
+			Application.LoadLevel("lv" + active_level);
 		}
 		}
 	 }
@@ -271,9 +265,7 @@ public class carcontrol_v2 : MonoBehaviour {
 		
 		if(GUI.Button(replay_btn_rect, replay_btn_texture))
 		{
-			string temp = "lv";
-			temp = string.Concat(temp, active_level.ToString());
-			Application.LoadLevel(temp);
+			Application.LoadLevel("lv" + active_level);
 		}
 		
 		
@@ -285,24 +277,21 @@ public class carcontrol_v2 : MonoBehaviour {
 			}
 			else
 			{
-			string temp = "lv";
-			temp = string.Concat(temp, (active_level+1).ToString());
-			
 			Debug.Log(PlayerPrefs.GetString("level"));
 			
 				{
 				int son;
 				if(PlayerPrefs.GetString("level") == string.Empty)
-				PlayerPrefs.SetString("level", string.Concat((active_level+1), ""));
+				PlayerPrefs.SetString("level", (active_level+1).ToString());
 				else
 				{
 				son = int.Parse(PlayerPrefs.GetString("level"));
 				if(son < active_level+1)
-				PlayerPrefs.SetString("level", string.Concat((active_level+1), ""));
+				PlayerPrefs.SetString("level", (active_level+1).ToString());
 				}
 				}
 			
-			Application.LoadLevel(temp);
+			Application.LoadLevel("lv" + (active_level+1));
 			}
 		}
 	}
@@ -315,9 +304,7 @@ public class carcontrol_v2 : MonoBehaviour {
 		if(GUI.Button(replay_btn_rect, replay_btn_texture))
 		{
 			wrack=false;
-			string temp = "lv";
-			temp = string.Concat(temp, active_level.ToString());
-			Application.LoadLevel(temp);
+			Application.LoadLevel("lv" + active_level);
 		}
 		
 		

@@ -69,11 +69,9 @@ public class level_select : MonoBehaviour {
 	 }
     }
 	
-	public void LoadMyLevel(int param)
+	public void LoadMyLevel(int level)
 	{
-		string temp = "lv";
-		temp = string.Concat(temp, param.ToString());
-		Application.LoadLevel(temp);
+		Application.LoadLevel("lv" + level);
 	}
 	public void Main ()
 	{
