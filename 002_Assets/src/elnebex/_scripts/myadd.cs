@@ -12,16 +12,16 @@ public class myadd : MonoBehaviour {
 	string clickUrl;
 	// Use this for initialization
 	IEnumerator Start () {
-		bool notShow = false;
+		bool showAd = false;
 		int count = PlayerPrefs.GetInt("addcount",0);
 		print(count);
 		if(count == 0){
-			notShow = true;
-			mainCam.SetActive(false); //ana kamerayý kapatýn
+			showAd = true;
+			mainCam.SetActive(false); //ana kamerayı kapatın
 		}else if(count == 2){
 			count = -1; 
-			notShow = false;
-			mainCam.SetActive(true); //ana kamerayý açýn
+			showAd = false;
+			mainCam.SetActive(true); //ana kamerayı açın
 		}
 		count++;
 		PlayerPrefs.SetInt("addcount", count);
@@ -31,7 +31,7 @@ public class myadd : MonoBehaviour {
 		print(www.text);
 		clickUrl = www.text;
 		
-		if(notShow){
+		if(showAd){
 			if(clickUrl == "0"){
 				print("reklam yok");
 				isReklam = false;

@@ -21,9 +21,9 @@ public class asansor : MonoBehaviour {
 		
 		if(lift_en){
          if(transform.position.y < maxH){
-		 Vector3 playerPos = transform.position;
-         playerPos.y = transform.position.y+step;
-         transform.position = playerPos;
+		 Vector3 liftPos = transform.position;
+         liftPos.y = transform.position.y+step;
+         transform.position = liftPos;
     }else lift_en=false; 
     }
   }

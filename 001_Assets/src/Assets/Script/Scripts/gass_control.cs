@@ -35,8 +35,8 @@ public class gass_control : MonoBehaviour {
 	public void Start () {
 		btnRect.width = 103;
 		btnRect.height = 135;
-		btnRect.x = Screen.width - 103-diffRight;
-		btnRect.y = Screen.height - 135 - diffDown;
+		btnRect.x = Screen.width - btnRect.width-diffRight;
+		btnRect.y = Screen.height - btnRect.height - diffDown;
 		
 		btnFreeRect.width = 80;
 		btnFreeRect.height = 117;
@@ -45,7 +45,7 @@ public class gass_control : MonoBehaviour {
 		
 		btnGearRect.width = 52;
 		btnGearRect.height = 120;
-		btnGearRect.x = Screen.width - 52-13-diffRight;
+		btnGearRect.x = Screen.width - btnGearRect.width-13-diffRight;
 		btnGearRect.y = btnRect.y-200;
 		
 	}
